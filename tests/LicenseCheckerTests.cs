@@ -10,7 +10,7 @@ namespace Tests
         private readonly string productkey = new LicenseChecker().GenerateProductKey("TestApp", "2.1.0", "Acme", "alice", "box1");
 
         // a licence key as the vendor issues it, for a made-up application and machine; kept nowhere
-        private static string License(string application = "TestApp", string version = "2.1.0", string company = "Acme", string username = "alice", string machine = "box1", int days = 30)
+        internal static string License(string application = "TestApp", string version = "2.1.0", string company = "Acme", string username = "alice", string machine = "box1", int days = 30)
         {
             string info = string.Join("#", application, version, company, username, machine, DateTime.Today.AddDays(days).ToString("dd-MM-yyyy"));
             return LicenseEncryption.ConvertStringToHex(LicenseEncryption.EncryptKey(info, "KEY2HERE"));
