@@ -13,6 +13,13 @@ namespace SnapCola
 {
     public partial class MainForm : RibbonForm
     {
+        private LoginForm login;
+        // the shared file, whether collaboration is on, and its write time as last read or saved here
+        private String file_name;
+        private bool cola_enabled;
+        private DateTime i_mod;
+        private DateTime other_mod;
+
         /*
          * Main Panel
          */
