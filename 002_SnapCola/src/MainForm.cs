@@ -233,6 +233,7 @@ namespace SnapCola
         {
             // save document to file name
             file_name = file;
+            snapControl1.Options.DocumentSaveOptions.CurrentFileName = file;
             snapControl1.SaveDocument();
             this.siStatus.Caption = "Snap document saved.";
             // Takes the write time after our own save, so the auto-load timer does not treat this
