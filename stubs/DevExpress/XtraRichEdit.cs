@@ -33,6 +33,7 @@ namespace DevExpress.XtraRichEdit
 
         public void LoadDocument(string fileName)
         {
+            // a load is no edit, also for the ContentChanged that it raises
             Modified = false;
             string extension = Path.GetExtension(fileName).ToLowerInvariant();
             if (extension == ".docx")
