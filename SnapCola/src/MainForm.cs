@@ -244,8 +244,7 @@ namespace SnapCola
         // returns the latest modified time of file
         private DateTime GetModTime(String file)
         {
-            FileInfo myfile = new FileInfo(file);
-            return myfile.LastWriteTime;
+            return new FileInfo(file).LastWriteTime;
         }
 
         // compares two DateTime objects down to the second
