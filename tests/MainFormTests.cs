@@ -70,6 +70,10 @@ namespace Tests
             Editor(a).SelectedText = " again";
             Assert.True(Pump(() => File.ReadAllText(path).EndsWith("again")));
             Assert.False(Pump(() => Editor(b).Text.EndsWith("again")));
+
+            // opening a shorter file keeps the caret inside it
+            Call(b, "LoadFile", TempFile(".txt", "short"));
+            Assert.Equal(5, Editor(b).SelectionStart);
         }
 
         [Fact]

@@ -216,11 +216,12 @@ namespace SnapCola
         {
             // load document from file
             file_name = file;
-            // The caret is read before LoadDocument replaces the content, so a reload after
+            // The caret's offset is read before LoadDocument replaces the document, and a position at
+            // that offset in the new document, at most its end, is set after it, so a reload after
             // someone else's change puts the caret back where it was.
-            DocumentPosition p = snapControl1.Document.CaretPosition;
+            int p = snapControl1.Document.CaretPosition.ToInt();
             snapControl1.LoadDocument(file);
-            snapControl1.Document.CaretPosition = p;
+            snapControl1.Document.CaretPosition = snapControl1.Document.CreatePosition(Math.Min(p, snapControl1.Document.Range.End.ToInt()));
             snapControl1.ScrollToCaret();
             this.siStatus.Caption = "Snap document loaded.";
             // Records the write time just read so the auto-load timer only reloads when the file

@@ -33,8 +33,9 @@ namespace DevExpress.XtraRichEdit
 
         public void LoadDocument(string fileName)
         {
-            // a load is no edit, also for the ContentChanged that it raises
+            // a load is no edit, also for the ContentChanged that it raises; the loaded file is a new document
             Modified = false;
+            Document = new API.Native.Document(this);
             string extension = Path.GetExtension(fileName).ToLowerInvariant();
             if (extension == ".docx")
             {
@@ -90,21 +91,55 @@ namespace DevExpress.XtraRichEdit.API.Native
             this.control = control;
         }
 
+        // takes only a position of this document, inside its text
         public DocumentPosition CaretPosition
         {
-            get { return new DocumentPosition(control.SelectionStart); }
-            set { control.SelectionStart = value.Offset; }
+            get { return CreatePosition(control.SelectionStart); }
+            set
+            {
+                if (value.Document != this || value.ToInt() > control.TextLength)
+                    throw new ArgumentException("The position is not in this document.");
+                control.SelectionStart = value.ToInt();
+            }
+        }
+
+        public DocumentRange Range
+        {
+            get { return new DocumentRange(CreatePosition(control.TextLength)); }
+        }
+
+        public DocumentPosition CreatePosition(int offset)
+        {
+            return new DocumentPosition(this, offset);
         }
     }
 
     public class DocumentPosition
     {
-        public DocumentPosition(int offset)
+        private int offset;
+
+        public DocumentPosition(Document document, int offset)
         {
-            Offset = offset;
+            Document = document;
+            this.offset = offset;
         }
 
-        public int Offset { get; private set; }
+        public Document Document { get; private set; }
+
+        public int ToInt()
+        {
+            return offset;
+        }
+    }
+
+    public class DocumentRange
+    {
+        public DocumentRange(DocumentPosition end)
+        {
+            End = end;
+        }
+
+        public DocumentPosition End { get; private set; }
     }
 }
 
